@@ -15,7 +15,8 @@ namespace Gauge.Tests
         };
         private readonly GaugeStatus eventMap = new GaugeStatus
         {
-            Id = 453, GaugeNum = 2, GaugeType = 2, EventmapSelectedRank = 4, EventmapNowMaphp = 300, EventmapMaxMaphp = 1200
+            Id = 453, GaugeNum = 2, GaugeType = 2, EventmapSelectedRank = 4,
+            EventmapNowMaphp = 300, EventmapMaxMaphp = 1200
         };
 
         [Fact]
