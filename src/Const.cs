@@ -5,7 +5,7 @@ namespace KancolleSniffer.Util
     public static class Const
     {
         // Regular maps with several gauges: map Id to its number of gauges.
-        public static readonly Dictionary<int, int> MultiGaugeTranslator = new Dictionary<int, int>
+        public static readonly Dictionary<int, int> MultiGaugeMaps = new Dictionary<int, int>
         {
             { 72, 2 },
             { 73, 2 },

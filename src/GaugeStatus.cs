@@ -63,7 +63,7 @@ namespace KancolleSniffer.Model
                     return string.Format("{0}-{1}{2}",
                         Id / 10,
                         Id % 10,
-                        Cleared || !Const.MultiGaugeTranslator.ContainsKey(Id)
+                        Cleared || !Const.MultiGaugeMaps.ContainsKey(Id)
                             ? ""
                             : $"-{GaugeNum}");
                 }
