@@ -99,8 +99,7 @@ namespace KancolleSniffer.Model
         {
             if (IsEvent)
                 EventmapNowMaphp -= Math.Min(damage, sunkBoss ? EventmapNowMaphp : EventmapNowMaphp - 1);
-            else
-                if (sunkBoss)
+            else if (sunkBoss)
                 DefeatCount += Math.Min(damage, RequiredDefeatCount - DefeatCount);
         }
         public string ShowStatus(DateTime now, bool showLimit)
